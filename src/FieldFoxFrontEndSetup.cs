@@ -454,7 +454,7 @@ namespace Keysight.SAPhysics.PowerRanging
 			sb.AppendLine("NominalPower="				+ NominalPower);
 			sb.AppendLine("RfAtten="					+ RfAtten);
 			sb.AppendLine("IFAtten="					+ IFAtten);
-			sb.AppendLine("PreampOn="					+ PreampOn.ToString());
+			sb.AppendLine("PreampOn="					+ PreampOn);
 			sb.AppendLine("RangingMode="				+ RangingMode);
 			return sb.ToString();
 		}
